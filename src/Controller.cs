@@ -40,7 +40,9 @@ public class Controller : MonoBehaviour
     int seconds = (int)timer % 60;
 
     // Later keys overwrite earlier ones within a frame, so D wins over A and W over S; velocity is
-    // never reset, so the player keeps drifting after release.
+    // reset first, so each player moves only while a key is held.
+    rbA.velocity = Vector3.zero;
+    rbB.velocity = Vector3.zero;
     if (Input.GetKey(KeyCode.S))
     {
       rbA.velocity = Vector3.left * speed;

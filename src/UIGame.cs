@@ -19,19 +19,17 @@ public class UIGame : MonoBehaviour
     Life_current = life;
     // The maximum shown is fixed at 30, whatever life is set to.
     Life.text = life.ToString() + "/30";
-    // Gold is read once here, so later spending does not update the labels.
-    goldA = this.PlayerA.GetComponent<PlayerA>().GoldA;
-    goldB = this.PlayerB.GetComponent<PlayerB>().GoldB;
-    GoldA.text = "Gold A : " + goldA.ToString();
-    GoldB.text = "Gold B : " + goldB.ToString();
   }
   
   // Update is called once per frame
   void Update () {
     Life_current = te.life;
     Life.text = Life_current.ToString() + "/30"; 
-    // Only an exact zero returns to scene 0; a life that skips below zero never triggers it.
-    if(Life_current == 0){
+    goldA = this.PlayerA.GetComponent<PlayerA>().GoldA;
+    goldB = this.PlayerB.GetComponent<PlayerB>().GoldB;
+    GoldA.text = "Gold A : " + goldA.ToString();
+    GoldB.text = "Gold B : " + goldB.ToString();
+    if(Life_current <= 0){
       SceneManager.LoadScene(0);
     }
   }
