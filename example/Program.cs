@@ -92,14 +92,15 @@ public static class Program
 
   /// <summary>
   /// Three lanes along x, at z -10, 0 and 10, from the spawns at x 0 to the targets at x 30; the
-  /// goal's range takes in all three targets, and a tower stands 2 units beside each lane.
+  /// goal's range takes in all three targets, and a tower stands by each lane near its spawn, where
+  /// enemies walk in their first second.
   /// </summary>
   static void Game ()
   {
-    var playerA = Put("Player A", 5, -5, 0.5f, "Player");
+    var playerA = Put("Player A", 8, -5, 0.5f, "Player");
     playerA.AddComponent<Rigidbody>();
     playerA.AddComponent<PlayerA>();
-    var playerB = Put("Player B", 5, 5, 0.5f, "PlayerB");
+    var playerB = Put("Player B", 8, 5, 0.5f, "PlayerB");
     playerB.AddComponent<Rigidbody>();
     playerB.AddComponent<PlayerB>();
     var enemy = Put("Enemy", radius: 0.5f, tag: "Enemy");
@@ -116,7 +117,7 @@ public static class Program
     {
       controller.Spawns[lane] = Put("Spawn " + lane, 0, 10 * lane - 10);
       controller.Targets[lane] = Put("Target " + lane, 30, 10 * lane - 10);
-      var tower = Put("Tower " + lane, 10, 10 * lane - 12, 4, "Tower").AddComponent<TowerScript>();
+      var tower = Put("Tower " + lane, 2, 10 * lane - 12, 4, "Tower").AddComponent<TowerScript>();
       tower.TextA = Label("Tower " + lane + " prompt A", "A: R arrow 10 gold, F laser 15 gold");
       tower.TextB = Label("Tower " + lane + " prompt B", "B: K arrow 10 gold, L laser 15 gold");
     }

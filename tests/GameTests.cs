@@ -67,8 +67,8 @@ public class GameTests
     var a = GameObject.Find("Player A").transform;
     var b = GameObject.Find("Player B").transform;
     foreach (var (keys, player, position) in new[] {
-      ("W", a, "(10.0, 0.0, -5.0)"), ("A", a, "(10.0, 0.0, 0.0)"), ("S", a, "(5.0, 0.0, 0.0)"), ("D", a, "(5.0, 0.0, -5.0)"),
-      ("UpArrow", b, "(10.0, 0.0, 5.0)"), ("LeftArrow", b, "(10.0, 0.0, 10.0)"), ("DownArrow", b, "(5.0, 0.0, 10.0)"), ("RightArrow", b, "(5.0, 0.0, 5.0)") })
+      ("W", a, "(13.0, 0.0, -5.0)"), ("A", a, "(13.0, 0.0, 0.0)"), ("S", a, "(8.0, 0.0, 0.0)"), ("D", a, "(8.0, 0.0, -5.0)"),
+      ("UpArrow", b, "(13.0, 0.0, 5.0)"), ("LeftArrow", b, "(13.0, 0.0, 10.0)"), ("DownArrow", b, "(8.0, 0.0, 10.0)"), ("RightArrow", b, "(8.0, 0.0, 5.0)") })
     {
       Program.Line("10 " + keys);
       Program.Line("10");
@@ -102,8 +102,8 @@ public class GameTests
     var towerB = Find<TowerScript>("Tower 2");
     Program.Line("1");
     Assert.False(towerA.TextA.activeSelf);
-    Program.Line("10 W");
-    Program.Line("10 UpArrow");
+    Program.Line("10 S");
+    Program.Line("10 DownArrow");
     Assert.True(towerA.TextA.activeSelf && towerB.TextB.activeSelf);
     Program.Line("1 R");
     Assert.Equal((15, 10, true, true), (a.GoldA, towerA.Dmg, towerA.CanJoin, towerA.IsItArrowTower));
@@ -117,7 +117,7 @@ public class GameTests
     Program.Line("1 F L");
     Assert.Equal(2, log.ToString().Split("Not enough gold ").Length - 1);
     Assert.Equal((0, 3, false, 0, 3, false), (a.GoldA, towerA.Dmg, towerA.IsItArrowTower, b.GoldB, towerB.Dmg, towerB.IsItArrowTower));
-    Program.Line("10 S");
+    Program.Line("10 W");
     Assert.False(towerA.TextA.activeSelf);
   }
 
@@ -126,16 +126,15 @@ public class GameTests
   {
     SceneManager.LoadScene(1);
     var controller = Find<Controller>("Controller");
-    Program.Line("10 W");
+    Program.Line("10 S");
     Program.Line("1 R");
-    var hit = controller.Enemies2[0].GetComponent<EnemyScript>();
-    var passed = controller.Enemies[0].GetComponent<EnemyScript>();
-    for (int i = 0; i < 40 && hit.Life == 30; i++)
+    for (int i = 0; i < 30 && controller.Enemies2.Count < 2; i++)
       Program.Line("1");
+    var hit = controller.Enemies2[1].GetComponent<EnemyScript>();
     Assert.Equal(20, hit.Life);
     Program.Line("2");
     Assert.False(InScene(hit.gameObject));
-    Assert.Equal(30, passed.Life);
+    Assert.Equal(30, controller.Enemies[1].GetComponent<EnemyScript>().Life);
   }
 
   [Fact]
@@ -153,7 +152,7 @@ public class GameTests
   public void TheHudShowsLifeAndGoldAndGoesBackToTheMenuWhenLifeIsGone ()
   {
     SceneManager.LoadScene(1);
-    Program.Line("10 W");
+    Program.Line("10 S");
     Program.Line("1 F");
     Program.Line("1");
     Assert.Equal(("30/30", "Gold A : 10", "Gold B : 25"), (Find<Text>("Life").text, Find<Text>("Gold A").text, Find<Text>("Gold B").text));
