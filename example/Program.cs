@@ -118,8 +118,8 @@ public static class Program
       controller.Spawns[lane] = Put("Spawn " + lane, 0, 10 * lane - 10);
       controller.Targets[lane] = Put("Target " + lane, 30, 10 * lane - 10);
       var tower = Put("Tower " + lane, 2, 10 * lane - 12, 4, "Tower").AddComponent<TowerScript>();
-      tower.TextA = Label("Tower " + lane + " prompt A", "A: R arrow 10 gold, F laser 15 gold");
-      tower.TextB = Label("Tower " + lane + " prompt B", "B: K arrow 10 gold, L laser 15 gold");
+      tower.TextA = Label("Tower " + lane + " prompt A", "A: R arrow 10 gold, F laser 15 gold").gameObject;
+      tower.TextB = Label("Tower " + lane + " prompt B", "B: K arrow 10 gold, L laser 15 gold").gameObject;
     }
     var goal = Put("Goal", 30, 0, 12).AddComponent<Trigger_Enemy>();
     goal.life = 30;
@@ -127,15 +127,15 @@ public static class Program
     hud.PlayerA = playerA;
     hud.PlayerB = playerB;
     hud.te = goal;
-    hud.Life = Label("Life", "").GetComponent<Text>();
-    hud.GoldA = Label("Gold A", "").GetComponent<Text>();
-    hud.GoldB = Label("Gold B", "").GetComponent<Text>();
+    hud.Life = Label("Life", "");
+    hud.GoldA = Label("Gold A", "");
+    hud.GoldB = Label("Gold B", "");
   }
 
-  static GameObject Label (string name, string text)
+  static Text Label (string name, string text)
   {
-    var obj = Put(name);
-    obj.AddComponent<Text>().text = text;
-    return obj;
+    var label = Put(name).AddComponent<Text>();
+    label.text = text;
+    return label;
   }
 }

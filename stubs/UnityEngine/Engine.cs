@@ -44,7 +44,7 @@ namespace UnityEngine
       touching = now;
     }
 
-    static IEnumerable<GameObject> Live () => SceneManager.GetActiveScene().objects.Where(o => o.activeSelf).ToList();
+    static IEnumerable<GameObject> Live () => SceneManager.GetActiveScene().objects.Where(o => o.activeSelf);
 
     static bool Live (GameObject obj) => obj.activeSelf && SceneManager.GetActiveScene().objects.Contains(obj);
 
