@@ -47,8 +47,9 @@ public static class Program
       Console.WriteLine("cannot read: " + line);
       return;
     }
+    var held = keys.Select(key => key.Value).ToArray();
     for (int i = 0; i < frames; i++)
-      Engine.Frame(keys.Select(key => key.Value).ToArray());
+      Engine.Frame(held);
   }
 
   static void Screen ()
@@ -115,9 +116,10 @@ public static class Program
     controller.Targets = new GameObject[3];
     for (int lane = 0; lane < 3; lane++)
     {
-      controller.Spawns[lane] = Put("Spawn " + lane, 0, 10 * lane - 10);
-      controller.Targets[lane] = Put("Target " + lane, 30, 10 * lane - 10);
-      var tower = Put("Tower " + lane, 2, 10 * lane - 12, 4, "Tower").AddComponent<TowerScript>();
+      float z = 10 * lane - 10;
+      controller.Spawns[lane] = Put("Spawn " + lane, 0, z);
+      controller.Targets[lane] = Put("Target " + lane, 30, z);
+      var tower = Put("Tower " + lane, 2, z - 2, 4, "Tower").AddComponent<TowerScript>();
       tower.TextA = Label("Tower " + lane + " prompt A", "A: R arrow 10 gold, F laser 15 gold").gameObject;
       tower.TextB = Label("Tower " + lane + " prompt B", "B: K arrow 10 gold, L laser 15 gold").gameObject;
     }
