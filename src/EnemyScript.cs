@@ -1,9 +1,11 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class EnemyScript : MonoBehaviour {
   private float timer;
   private int seconds;
   public float Life = 30;
+  private HashSet<(Collider, int)> hits = new HashSet<(Collider, int)>();
 
   // Update is called once per frame
   void Update()
@@ -17,15 +19,15 @@ public class EnemyScript : MonoBehaviour {
   void OnTriggerStay (Collider target) {
     // CanJoin stays false until a player buys the tower, so unbuilt tower triggers deal nothing.
     if(target.tag == "Tower" && target.GetComponent<TowerScript>().CanJoin){
-      // Damage applies on every physics step during a whole second whose value divides by 3 (or by
-      // 7 for lasers), not once per second.
-      if(target.GetComponent<TowerScript>().IsItArrowTower && seconds % 3 == 0){
+      // Each tower hits once in a second whose value divides by 3 (or by 7 for lasers), not on every
+      // physics step of it.
+      if(target.GetComponent<TowerScript>().IsItArrowTower && seconds % 3 == 0 && hits.Add((target, (int)timer))){
         Life -= target.GetComponent<TowerScript>().Dmg;
         if(Life <= 0){
           Destroy(gameObject);
         }
       }
-      else if(!target.GetComponent<TowerScript>().IsItArrowTower && seconds % 7 == 0){
+      else if(!target.GetComponent<TowerScript>().IsItArrowTower && seconds % 7 == 0 && hits.Add((target, (int)timer))){
         Life -= target.GetComponent<TowerScript>().Dmg;
         Debug.Log("Life : "+Life);
         if(Life <= 0){

@@ -132,8 +132,8 @@ public class GameTests
       Program.Line("1");
     var hit = controller.Enemies2[1].GetComponent<EnemyScript>();
     Assert.Equal(20, hit.Life);
-    Program.Line("2");
-    Assert.False(InScene(hit.gameObject));
+    Program.Line("10");
+    Assert.Equal(20, hit.Life);
     Assert.Equal(30, controller.Enemies[1].GetComponent<EnemyScript>().Life);
   }
 

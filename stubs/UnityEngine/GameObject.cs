@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine's objects and components, written from the calls in src/: a
 // GameObject joins the loaded scene and holds components found by type.
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -49,7 +51,14 @@ namespace UnityEngine
 
     public T GetComponent<T> () => gameObject.GetComponent<T>();
 
-    internal Component Copy () => (Component)MemberwiseClone();
+    /// <summary>A new component of this type holding this one's public fields, as the inspector sets them.</summary>
+    internal Component Copy ()
+    {
+      var copy = (Component)Activator.CreateInstance(GetType());
+      foreach (var field in GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+        field.SetValue(copy, field.GetValue(this));
+      return copy;
+    }
 
     /// <summary>The physics step of this component, once a frame.</summary>
     internal virtual void Move () { }
