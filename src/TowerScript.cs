@@ -10,10 +10,24 @@ public class TowerScript : MonoBehaviour {
   public bool IsItArrowTower;
   private List<GameObject> ArrowTowers = new List<GameObject>();
   private bool PressedOnce;
+  // F, K and L presses are read each frame and kept for the next physics step, which may come a
+  // frame later or several times in one frame.
+  private bool pressF, pressK, pressL, buyF, buyK, buyL;
   // Use this for initialization
   void Start () {
     TextA.SetActive(false);
     TextB.SetActive(false);
+  }
+  void Update () {
+    pressF |= Input.GetKeyDown(KeyCode.F);
+    pressK |= Input.GetKeyDown(KeyCode.K);
+    pressL |= Input.GetKeyDown(KeyCode.L);
+  }
+  void FixedUpdate () {
+    buyF = pressF;
+    buyK = pressK;
+    buyL = pressL;
+    pressF = pressK = pressL = false;
   }
   void OnDrawGizmos()
     {
@@ -44,9 +58,8 @@ public class TowerScript : MonoBehaviour {
           }
           PressedOnce = true;
         }
-        // F, K and L use GetKeyDown, so each press buys again and overwrites the tower type,
-        // charging again.
-        if(Input.GetKeyDown(KeyCode.F))
+        // Each press of F, K or L buys again and overwrites the tower type, charging again.
+        if(buyF)
         {
           if(target.GetComponent<PlayerA>().GoldA >= 15)
           {
@@ -67,7 +80,7 @@ public class TowerScript : MonoBehaviour {
     else if (target.tag == "PlayerB") {
       TextB.SetActive(true);
         // Player B's keys are K for arrow and L for laser.
-        if (Input.GetKeyDown(KeyCode.K))
+        if (buyK)
         {
           if(target.GetComponent<PlayerB>().GoldB >= 10)
           {
@@ -81,7 +94,7 @@ public class TowerScript : MonoBehaviour {
             Debug.Log("Not enough gold ");
           }
         }
-        if(Input.GetKeyDown(KeyCode.L))
+        if(buyL)
         {
           if(target.GetComponent<PlayerB>().GoldB >= 15)
           {

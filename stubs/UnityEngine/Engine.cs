@@ -13,8 +13,8 @@ namespace UnityEngine
     static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
     /// <summary>
-    /// One frame: input, Start before each script's first Update, Update, then the physics step
-    /// and the trigger messages.
+    /// One frame: input, Start before each script's first Update, Update, then one physics step:
+    /// FixedUpdate, the moves and the trigger messages.
     /// </summary>
     public static void Frame (params KeyCode[] held)
     {
@@ -29,6 +29,8 @@ namespace UnityEngine
         if (Live(script.gameObject))
           Send(script, "Update");
       }
+      foreach (var script in Live().SelectMany(o => o.components).OfType<MonoBehaviour>().ToList())
+        Send(script, "FixedUpdate");
       foreach (var component in Live().SelectMany(o => o.components).ToList())
         component.Move();
       var colliders = Live().Select(o => o.GetComponent<Collider>()).Where(c => c != null).ToList();
