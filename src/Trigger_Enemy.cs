@@ -7,7 +7,9 @@ public class Trigger_Enemy : MonoBehaviour {
   public int life;
   void OnTriggerStay(Collider trigger_hit){
     if(trigger_hit.tag == "Enemy"){
-      // Each enemy reaching the goal costs one life and is removed at once.
+      // Each enemy reaching the goal costs one life; it is hidden at once, as the destroy waits for
+      // the end of the frame and another physics step could count it again.
+      trigger_hit.gameObject.SetActive(false);
       Destroy(trigger_hit.gameObject);
       life--;
     }
