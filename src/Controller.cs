@@ -86,18 +86,18 @@ public class Controller : MonoBehaviour
       {
         if (round == 1)
         {
-          var Enemy = Instantiate(enemyPrefab, Spawns[0].transform.position, Quaternion.identity) as GameObject;
+          var Enemy = Instantiate(enemyPrefab, Spawns[0].transform.position, Quaternion.identity);
           agentEnemy = Enemy.GetComponent<NavMeshAgent>();
           // Spawns, Targets and the three lists are paired by index: lane 0, 1, 2.
           agentEnemy.SetDestination(Targets[0].transform.position);
           Enemies.Add(Enemy);
 
-          var Enemy2 = Instantiate(enemyPrefab, Spawns[1].transform.position, Quaternion.identity) as GameObject;
+          var Enemy2 = Instantiate(enemyPrefab, Spawns[1].transform.position, Quaternion.identity);
           agentEnemy = Enemy2.GetComponent<NavMeshAgent>();
           agentEnemy.SetDestination(Targets[1].transform.position);
           Enemies2.Add(Enemy2);
 
-          var Enemy3 = Instantiate(enemyPrefab, Spawns[2].transform.position, Quaternion.identity) as GameObject;
+          var Enemy3 = Instantiate(enemyPrefab, Spawns[2].transform.position, Quaternion.identity);
           agentEnemy = Enemy3.GetComponent<NavMeshAgent>();
           agentEnemy.SetDestination(Targets[2].transform.position);
           Enemies3.Add(Enemy3);
@@ -114,17 +114,17 @@ public class Controller : MonoBehaviour
           }
           if(TimeIsUp)
           {
-            var Enemy = Instantiate(enemyPrefab, Spawns[0].transform.position, Quaternion.identity) as GameObject;
+            var Enemy = Instantiate(enemyPrefab, Spawns[0].transform.position, Quaternion.identity);
             agentEnemy = Enemy.GetComponent<NavMeshAgent>();
             agentEnemy.SetDestination(Targets[0].transform.position);
             Enemies.Add(Enemy);
 
-            var Enemy2 = Instantiate(enemyPrefab, Spawns[1].transform.position, Quaternion.identity) as GameObject;
+            var Enemy2 = Instantiate(enemyPrefab, Spawns[1].transform.position, Quaternion.identity);
             agentEnemy = Enemy2.GetComponent<NavMeshAgent>();
             agentEnemy.SetDestination(Targets[1].transform.position);
             Enemies2.Add(Enemy2);
 
-            var Enemy3 = Instantiate(enemyPrefab, Spawns[2].transform.position, Quaternion.identity) as GameObject;
+            var Enemy3 = Instantiate(enemyPrefab, Spawns[2].transform.position, Quaternion.identity);
             agentEnemy = Enemy3.GetComponent<NavMeshAgent>();
             agentEnemy.SetDestination(Targets[2].transform.position);
             Enemies3.Add(Enemy3);
