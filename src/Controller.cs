@@ -23,7 +23,7 @@ public class Controller : MonoBehaviour
   private float timer;
   private NavMeshAgent agentEnemy;
   private bool GotOnce;
-  private int CountEnemies = 0;
+  private int CountWaves = 0;
   private bool theEnd = false;
   // Use this for initialization
   void Start()
@@ -82,7 +82,7 @@ public class Controller : MonoBehaviour
     {
       // Round 1 spawns four waves of three enemies, one per lane, so 12 enemies at seconds 0, 2,
       // 4, 6.
-      if (CountEnemies < 4)
+      if (CountWaves < 4)
       {
         if (round == 1)
         {
@@ -102,7 +102,7 @@ public class Controller : MonoBehaviour
           agentEnemy.SetDestination(Targets[2].transform.position);
           Enemies3.Add(Enemy3);
           GotOnce = true;
-          CountEnemies++;
+          CountWaves++;
         }
         else if(round == 2){
           // Round 2 waits until the total elapsed time reaches 20 seconds; once set, TimeIsUp
@@ -128,18 +128,18 @@ public class Controller : MonoBehaviour
             agentEnemy = Enemy3.GetComponent<NavMeshAgent>();
             agentEnemy.SetDestination(Targets[2].transform.position);
             Enemies3.Add(Enemy3);
-            CountEnemies++;
+            CountWaves++;
             GotOnce = true;
           }
           // After four more waves no further spawns occur for the rest of the scene.
-          if(CountEnemies >= 4)
+          if(CountWaves >= 4)
             theEnd = true;
 
         }
       }
-      else if(CountEnemies >= 4){
+      else if(CountWaves >= 4){
         // Reached on the even second after the fourth round-1 wave, which itself spawns nothing.
-        CountEnemies = 0;
+        CountWaves = 0;
         round = 2;
         Debug.Log("R2");
       }
